@@ -1,0 +1,19 @@
+using VisionSystem.ROI;
+using VisionSystem.Basic;
+using System.Windows.Forms;
+using System.Windows;
+using MVDCNNCodeReader.Net;
+using OpenCvSharp;
+using System.Runtime.InteropServices.ComTypes;
+
+namespace VisionSystem.ExternTool10014_HK
+{
+    /// <summary>
+    /// Print-quality grading standards the code reader can apply.
+    /// </summary>
+    public enum D2CodeIso
+    {
+        ISO15415,
+        ISO29158
+    }
+}
