@@ -2,7 +2,6 @@ using VisionSystem.ROI;
 using VisionSystem.Basic;
 using System.Windows.Forms;
 using System.Windows;
-using MVDCNNCodeReader.Net;
 using OpenCvSharp;
 using System.Runtime.InteropServices.ComTypes;
 

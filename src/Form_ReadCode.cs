@@ -1,5 +1,4 @@
 using ECVS.LanguageManager;
-using MVDCNNCodeReader.Net;
 using OpenCvSharp;
 using System;
 using System.Windows.Forms;

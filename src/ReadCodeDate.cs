@@ -1,0 +1,13 @@
+using System.ComponentModel;
+
+namespace VisionSystem.ExternTool10014_HK
+{
+    /// <summary>
+    /// The reader settings that the dialog's property grid shows.
+    /// </summary>
+    public class ReadCodeDate
+    {
+        [Description("Print-quality grading standard")]
+        public D2CodeIso D2CodeIso { get; set; } = D2CodeIso.ISO15415;
+    }
+}
