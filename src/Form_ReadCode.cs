@@ -44,12 +44,13 @@ namespace VisionSystem.ExternTool10014_HK
             panel1.Controls.Add(showImageCtrl1);
             InitFromToolInstance();
             SetUIText();
+            UpdateUI();
             // m_modeImgChange is never assigned here, so this subscribes a null handler.
             ModelImageManager.ModelImageManager.Instance.ModelImageChange += m_modeImgChange;
         }
         private void InitFromToolInstance()
         {
-            propertyGrid_ReadCodePara.SelectedObject = ToolInstance.m_ReadCodeDate;
+            propertyGrid_ReadCodePara.SelectedObject = ToolInstance.m_ReadCodeDate.Clone();
             propertyGrid_ReadCodePara.CollapseAllGridItems();
             this.Text = Language.Instance.GetLanText("Read Code Ver:") + 0.ToString();
             m_strModelImg = ToolInstance.m_strModelImg;
@@ -156,7 +157,7 @@ namespace VisionSystem.ExternTool10014_HK
                         showImageCtrl1.SetImage(new VisionSystem.Basic.ECVSImage (m_imgRegister), true, true, true);
                         // The model image is not offset, so Save must not invert the region.
                         m_offSet = false;
-                        m_rectROI = ToolInstance.m_rectROI.TransForm(m_offSetParam) as ROIRotateRectangle;
+                        m_rectROI = ToolInstance.m_rectROI.Clone() as ROIRotateRectangle;
                         showImageCtrl1.ClearROI();
                         showImageCtrl1.AddROIDirect(m_rectROI);
                     }

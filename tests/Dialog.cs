@@ -17,15 +17,23 @@ namespace VisionSystem.ExternTool10014_HK.Tests
         public static DialogResult Show(Form form, params Action[] steps)
         {
             Queue<Action> queue = new Queue<Action>(steps);
+            Stack<int> running = new Stack<int>();
             Exception failure = null;
             EventHandler idle = (sender, e) =>
             {
+                // The next step waits while a dialog that has its result is closing, and while the
+                // running step has not returned from the dialog it opened.
+                int openForms = Application.OpenForms.Count;
+                if (Application.OpenForms.Cast<Form>().Any(open => open.DialogResult != DialogResult.None)
+                    || (running.Count > 0 && openForms <= running.Peek()))
+                    return;
                 if (queue.Count == 0)
                 {
                     if (form.Visible)
                         form.Close();
                     return;
                 }
+                running.Push(openForms);
                 try
                 {
                     queue.Dequeue()();
@@ -36,6 +44,10 @@ namespace VisionSystem.ExternTool10014_HK.Tests
                     queue.Clear();
                     foreach (Form open in Application.OpenForms.Cast<Form>().Reverse().ToArray())
                         open.Close();
+                }
+                finally
+                {
+                    running.Pop();
                 }
             };
             Application.Idle += idle;
@@ -51,6 +63,20 @@ namespace VisionSystem.ExternTool10014_HK.Tests
                 Application.Idle -= idle;
             }
         }
+
+        /// <summary>
+        /// The dialog that opened over the others, found by the name of its type.
+        /// </summary>
+        public static Form Top(string typeName) =>
+            Application.OpenForms.Cast<Form>().Last(open => open.GetType().Name == typeName);
+
+        public static void Click(Form form, string item) =>
+            form.Controls.OfType<MenuStrip>().Single().Items.Cast<ToolStripMenuItem>()
+                .SelectMany(menu => menu.DropDownItems.Cast<ToolStripItem>()).First(entry => entry.Text == item).PerformClick();
+
+        public static void Save(Form form) => Find<Button>(form, button => button.Text == "Save").PerformClick();
+
+        public static ToolStripItem Status(Form form) => form.Controls.OfType<StatusStrip>().Single().Items[0];
 
         public static T Find<T>(Control root, Func<T, bool> match = null) where T : Control =>
             All(root).OfType<T>().First(control => match == null || match(control));
