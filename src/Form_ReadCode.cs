@@ -198,6 +198,11 @@ namespace VisionSystem.ExternTool10014_HK
 
         private void btn_Save_Click(object sender, EventArgs e)
         {
+            if (m_strModelImg == string.Empty)
+            {
+                MessageBox.Show(Language.Instance.GetLanText("Please Select Model Image"));
+                return;
+            }
             //Update
             ToolInstance.m_ReadCodeDate = (ReadCodeDate)propertyGrid_ReadCodePara.SelectedObject;
             ToolInstance.m_strModelImg = m_strModelImg;          
@@ -211,15 +216,9 @@ namespace VisionSystem.ExternTool10014_HK
                     m_rectROI = m_rectROI.InvTransForm(m_offSetParam) as ROIRotateRectangle;
                 }
             }
-            // The settings are written back before the empty-name check, so a rejected Save still
-            // changes the tool.
             ToolInstance.m_rectROI = m_rectROI.Clone() as ROIRotateRectangle;
 
-            if (m_strModelImg == string.Empty)
-            {
-                MessageBox.Show(Language.Instance.GetLanText("Please Select Model Image"));
-            }
-            else  this.Close();
+            this.Close();
         }
     }
 }

@@ -36,7 +36,7 @@ namespace VisionSystem.UI
         {
             Image = image;
             bitmap?.Dispose();
-            bitmap = new Bitmap(new MemoryStream(image.Image.ToBytes(".bmp")));
+            bitmap = new Bitmap(new MemoryStream(image.Image.ToBytes(".png")));
             Invalidate();
         }
 

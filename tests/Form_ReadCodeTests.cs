@@ -59,8 +59,8 @@ namespace VisionSystem.ExternTool10014_HK.Tests
         [Fact]
         public void OpenImage_ShowsTheFileOnly()
         {
-            string file = Path.Combine(folder, "view.bmp");
-            Cv2.ImWrite(file, new Mat(new Size(250, 150), MatType.CV_8UC3, Scalar.All(30)));
+            string file = Path.Combine(folder, "view.png");
+            Cv2.ImWrite(file, new Mat(new Size(250, 150), MatType.CV_8UC4, Scalar.All(30)));
             Class_ReadCode tool = Tool("model");
             Form_ReadCode form = new Form_ReadCode(tool, offSet);
             Show(form, () => Click(form, "Open Image"), () =>
@@ -70,6 +70,7 @@ namespace VisionSystem.ExternTool10014_HK.Tests
                 Find<Button>(fileDialog, button => button.Text.Replace("&", "") == "Open").PerformClick();
             }, () =>
             {
+                Viewer(form).Refresh();
                 Assert.Equal(new Size(250, 150), Viewer(form).Image.Image.Size());
                 Assert.Equal(Shape(stored), Shape(Viewer(form).Regions.Single()));
                 Save(form);
@@ -137,13 +138,21 @@ namespace VisionSystem.ExternTool10014_HK.Tests
             Show(offsetForm, () => Save(offsetForm), () => Assert.False(offsetForm.Visible));
             Assert.Equal(Shape(stored), Shape(offsetTool.m_rectROI));
 
-            Form_ReadCode form = new Form_ReadCode(Tool(""), offSet);
+            Class_ReadCode tool = Tool("");
+            Form_ReadCode form = new Form_ReadCode(tool, offSet);
             Show(form, () => Save(form), () =>
             {
                 Form message = Top("MessageBoxForm");
                 Assert.Equal("Please Select Model Image", message.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(message));
                 message.Close();
-            }, () => Assert.True(form.Visible));
+            }, () =>
+            {
+                Assert.True(form.Visible);
+                object settings = Find<PropertyGrid>(form).SelectedObject;
+                TypeDescriptor.GetProperties(settings)["D2CodeIso"].SetValue(settings, D2CodeIso.ISO29158);
+            });
+            Assert.Equal(D2CodeIso.ISO15415, tool.m_ReadCodeDate.D2CodeIso);
+            Assert.Equal(Shape(stored), Shape(tool.m_rectROI));
         }
 
         [Fact]
