@@ -164,6 +164,7 @@ namespace VisionSystem.ExternTool10014_HK
                 }
 
             }
+            modelImageSelect.Dispose();
             UpdateUI();
         }
 
@@ -214,6 +215,7 @@ namespace VisionSystem.ExternTool10014_HK
                 {
 
                     m_rectROI = m_rectROI.InvTransForm(m_offSetParam) as ROIRotateRectangle;
+                    m_offSet = false;
                 }
             }
             ToolInstance.m_rectROI = m_rectROI.Clone() as ROIRotateRectangle;

@@ -140,12 +140,14 @@ namespace VisionSystem.ExternTool10014_HK.Tests
 
             Class_ReadCode tool = Tool("");
             Form_ReadCode form = new Form_ReadCode(tool, offSet);
-            Show(form, () => Save(form), () =>
+            System.Action refused = () =>
             {
                 Form message = Top("MessageBoxForm");
                 Assert.Equal("Please Select Model Image", message.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(message));
                 message.Close();
-            }, () =>
+            };
+            // Pressed twice: the region handed to the tool must not be moved back by the offset twice.
+            Show(form, () => Save(form), refused, () => Save(form), refused, () =>
             {
                 Assert.True(form.Visible);
                 object settings = Find<PropertyGrid>(form).SelectedObject;
