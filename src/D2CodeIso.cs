@@ -1,10 +1,3 @@
-using VisionSystem.ROI;
-using VisionSystem.Basic;
-using System.Windows.Forms;
-using System.Windows;
-using OpenCvSharp;
-using System.Runtime.InteropServices.ComTypes;
-
 namespace VisionSystem.ExternTool10014_HK
 {
     /// <summary>
