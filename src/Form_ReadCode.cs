@@ -10,12 +10,12 @@ using VisionSystem.UI;
 
 namespace VisionSystem.ExternTool10014_HK
 {
+    /// <summary>
+    /// Dialog that edits a copy of the tool's reader settings, model image name and search
+    /// region; nothing is written back to the tool until Save.
+    /// </summary>
     public partial class Form_ReadCode : Form
     {
-        /// <summary>
-        /// Dialog that edits a copy of the tool's reader settings, model image name and search
-        /// region; nothing is written back to the tool until Save.
-        /// </summary>
         private Class_ReadCode ToolInstance;
         private VisionSystem.UI.ShowImageCtrl showImageCtrl1 = new VisionSystem.UI.ShowImageCtrl() { Dock = System.Windows.Forms.DockStyle.Fill, ShowMask = false };
         private OpenCvSharp.Mat m_imgRegister = null;
